@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// Clamps the body's speed to maxVelocity while keeping its direction.
+/// </summary>
+public class Limit3DSpeed : MonoBehaviour {
+    public float maxVelocity = 15;
+
+    void FixedUpdate()
+    {
+
+        limitSpeed();
+
+    }
+
+    void limitSpeed()
+    {
+
+        Vector3 velocity = rigidbody.velocity;
+        float x = velocity.magnitude;
+
+        
+        // Kinematic bodies are skipped because their velocity is not driven by physics.
+        if ((x > maxVelocity) && (rigidbody.isKinematic == false))
+        {
+
+            // Rescales to the cap, for example 20 with a cap of 15 is multiplied by 0.75.
+            velocity *= maxVelocity / x;
+
+            rigidbody.velocity = velocity;
+        }
+
+    }
+}
