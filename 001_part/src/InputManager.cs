@@ -219,9 +219,8 @@ public class InputManager : MonoBehaviour {
 					gameplayMicyScriptMoon.RollRight( gyroPositionX );
 				}
 			} else if( gyroPositionX < -0.1f  ) {
-				// Because the subtraction is not mirrored, the left side reaches -1 sooner: -0.2
-				// gives -1.2, clamped to -1.
-				gyroPositionX = gyroPositionX*gyroCoeff-0.1f*gyroCoeff;
+				// Mirrors the right side: the dead zone edge moves to zero, e.g. -0.3 gives -0.8.
+				gyroPositionX = gyroPositionX*gyroCoeff+0.1f*gyroCoeff;
 				if( gyroPositionX < -1 ) { gyroPositionX = -1; }
 				if( !isLevelMoon ) {
 					gameplayMicyScript.RollLeft( -gyroPositionX );

@@ -54,6 +54,9 @@ public class PauseManager : MonoBehaviour {
 		if( GameObject.Find( "BigSlider") ) {
 			greenBlobScript = GameObject.Find( "BigSlider" ).GetComponent<W2_GreenBlob>();
 		}
+		if( GameObject.Find( "Timer" ) ) {
+			timerScript = GameObject.Find( "Timer" ).GetComponent<Timer>();
+		}
 
 		if( PlayerPrefs.GetInt("arrowshidden") == 1 ) { isHiddenArrows = true; }
 	}
@@ -105,6 +108,9 @@ public class PauseManager : MonoBehaviour {
 		if( greenBlobScript != null ) {
 			greenBlobScript.OnPauseGame();
 		}
+		if( timerScript != null ) {
+			timerScript.OnPauseGame();
+		}
 		// Searches again for bodies spawned after Awake; bodies found in both searches get
 		// OnPauseGame twice.
 		rigidbodyPauseScriptsDYNAMIC = FindObjectsOfType( typeof( RigidbodyPause ))as RigidbodyPause[];
@@ -134,6 +140,9 @@ public class PauseManager : MonoBehaviour {
 		}
 		if( greenBlobScript != null ) {
 			greenBlobScript.OnResumeGame();
+		}
+		if( timerScript != null ) {
+			timerScript.OnResumeGame();
 		}
 		// Searches again for bodies spawned since Awake; a body found in both searches gets
 		// OnResumeGame twice.

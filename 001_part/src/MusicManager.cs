@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class MusicManager : MonoBehaviour {
+
+	public AudioClip[] musics;
+
+	public void ChangeMusic(int musicNumber){
+		audio.clip = musics[musicNumber];
+		audio.Play();
+	}
+
+	public void pauseGame(){
+		audio.Pause();
+	}
+
+	public void resumeGame(){
+		audio.Play();
+	}
+}

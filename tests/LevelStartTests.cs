@@ -1,0 +1,23 @@
+using UnityEngine;
+using Xunit;
+
+public class LevelStartTests : Play
+{
+	[Fact]
+	public void TheMouseIsSnappedHeldDuringTheStartClipThenReleased()
+	{
+		Level();
+		GameObject pauseButton = GameObject.FindWithTag("PauseButton");
+		Host.Step();
+		Assert.Equal(0.38f, Micy.transform.position.y, 3);
+		Assert.Equal("begin", Micy.audio.lastOneShot.name);
+		Assert.True(Micy.isKinematic);
+		Assert.False(Find("HUDDirectionLeft").renderer.enabled);
+		Assert.False(pauseButton.active);
+
+		Host.Run(1f);
+		Assert.False(Micy.isKinematic);
+		Assert.True(Find("HUDDirectionRight").renderer.enabled);
+		Assert.True(pauseButton.active);
+	}
+}
