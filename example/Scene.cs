@@ -37,7 +37,10 @@ public static class Scene
 	{
 		GameObject button = Hud(name, tag, parent);
 		button.AddComponent<tk2dSprite>();
-		button.AddComponent<ButtonLight>();
+		ButtonLight light = button.AddComponent<ButtonLight>();
+		light.spriteID_ON = 1;
+		light.spriteID2_OFF = 2;
+		light.spriteID2_ON = 3;
 		return button;
 	}
 
