@@ -31,6 +31,7 @@ public class ControlTests : Play
 		Lift("HUDDirectionRight");
 		Assert.Equal(0, right.spriteId);
 		Assert.Equal(20f, Micy.velocity.x, 3);
+		Assert.True(Camera.main.transform.position.x > 1f);
 
 		Micy.velocity = Vector3.zero;
 		Hold("HUDDirectionLeft", 10);

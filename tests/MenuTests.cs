@@ -110,6 +110,7 @@ public class MenuTests : Play
 		Assert.Equal(4, PlayerPrefs.GetInt("Level1-1gc"));
 		Assert.Equal(7, PlayerPrefs.GetInt("Level2-6gc"));
 		Assert.Equal("music6", Music.audio.clip.name);
+		Assert.True(Music.audio.isPlaying);
 		Host.Run(1f);
 		ClickOn("Continue");
 		Assert.Equal(0.5f, GUI.color.a, 1);

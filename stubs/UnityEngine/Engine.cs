@@ -204,7 +204,6 @@ namespace UnityEngine
 	public class Material
 	{
 		public Texture2D mainTexture;
-		public Color color = Color.white;
 	}
 
 	public class Renderer : Component
@@ -215,7 +214,7 @@ namespace UnityEngine
 		internal override Component Clone()
 		{
 			Renderer copy = (Renderer)base.Clone();
-			copy.material = new Material { mainTexture = material.mainTexture, color = material.color };
+			copy.material = new Material { mainTexture = material.mainTexture };
 			return copy;
 		}
 	}

@@ -8,7 +8,7 @@ public class tk2dAnimatedSprite : tk2dSprite
 
 	public AnimationCompleteDelegate animationCompleteDelegate;
 	public int clipId;
-	public float clipLength = 1f;
+	float clipLength = 1f;
 	float clipTime;
 	bool isPlaying;
 
