@@ -41,12 +41,8 @@ public static class Program
 		Console.WriteLine("Cheeses held after the stroke: {0}, the mouse flying at {1}", cheeses.howManyCheeses(), micy.velocity);
 
 		Host.Run(5f);
-		int counted = 0;
-		foreach (ScoreInkIndividual ink in UnityEngine.Object.FindObjectsOfType(typeof(ScoreInkIndividual))) {
-			if (ink.renderer.material.mainTexture == ink.CheeseMaterial) counted++;
-		}
 		Console.WriteLine("The mouse at the exit: {0}", micy.transform.position);
 		Console.WriteLine("Level1-2u: {0}, Level1-1c: {1}", PlayerPrefs.GetInt("Level1-2u"), PlayerPrefs.GetInt("Level1-1c"));
-		Console.WriteLine("Inks counted: {0}, loaded level: {1}", counted, Application.loadedLevelName);
+		Console.WriteLine("Inks counted: {0}, loaded level: {1}", Scene.InksCounted(), Application.loadedLevelName);
 	}
 }

@@ -130,9 +130,30 @@ public static class Scene
 		GameObject timer = new GameObject("Timer");
 		timer.AddComponent<TextMesh>();
 		timer.AddComponent<Timer>();
-		GameObject counter = Tagged("CheeseCounter", "Ccounter");
+		Counter("CheeseCounter");
+	}
+
+	/// <summary>
+	/// A HUD cheese counter (tag Ccounter).
+	/// </summary>
+	public static GameObject Counter(string name)
+	{
+		GameObject counter = Tagged(name, "Ccounter");
 		counter.AddComponent<TextMesh>();
 		counter.AddComponent<CheeseCompteur>();
+		return counter;
+	}
+
+	/// <summary>
+	/// How many of the score's inks have been counted (show the cheese).
+	/// </summary>
+	public static int InksCounted()
+	{
+		int counted = 0;
+		foreach (ScoreInkIndividual ink in Object.FindObjectsOfType(typeof(ScoreInkIndividual))) {
+			if (ink.renderer.material.mainTexture == ink.CheeseMaterial) counted++;
+		}
+		return counted;
 	}
 
 	public static Cheese Cheese(Vector3 position)

@@ -3,40 +3,23 @@ using Xunit;
 
 public class ControlTests : Play
 {
-	static void Hold(string arrow, int frames)
-	{
-		Scene.Touch(0, Scene.OnHud(arrow), TouchPhase.Began);
-		Host.Step();
-		for (int i = 1; i < frames; i++) {
-			Scene.Touch(0, Scene.OnHud(arrow), TouchPhase.Stationary);
-			Host.Step();
-		}
-	}
-
-	static void Lift(string arrow)
-	{
-		Scene.Touch(0, Scene.OnHud(arrow), TouchPhase.Ended);
-		Host.Step();
-		Input.touches = new Touch[0];
-	}
-
 	[Fact]
 	public void HoldingAnArrowRollsTheMouseAndLightsTheArrow()
 	{
 		Level();
 		Started();
 		tk2dSprite right = Find("HUDDirectionRight").GetComponent<tk2dSprite>();
-		Hold("HUDDirectionRight", 10);
+		Hold(Scene.OnHud("HUDDirectionRight"), 10);
 		Assert.Equal(1, right.spriteId);
-		Lift("HUDDirectionRight");
+		Lift(Scene.OnHud("HUDDirectionRight"));
 		Assert.Equal(0, right.spriteId);
 		Assert.Equal(20f, Micy.velocity.x, 3);
 		Assert.True(Camera.main.transform.position.x > 1f);
 
 		Micy.velocity = Vector3.zero;
-		Hold("HUDDirectionLeft", 10);
+		Hold(Scene.OnHud("HUDDirectionLeft"), 10);
 		Assert.Equal(1, Find("HUDDirectionLeft").GetComponent<tk2dSprite>().spriteId);
-		Lift("HUDDirectionLeft");
+		Lift(Scene.OnHud("HUDDirectionLeft"));
 		Assert.Equal(-20f, Micy.velocity.x, 3);
 	}
 
@@ -45,13 +28,13 @@ public class ControlTests : Play
 	{
 		Level();
 		Started();
-		Hold("HUDDirectionRight", 1);
+		Hold(Scene.OnHud("HUDDirectionRight"), 1);
 		Assert.Equal(12f, Micy.velocity.x, 3);
 		Input.touches = new Touch[0];
 		Micy.velocity = Vector3.zero;
 		Micy.transform.position = new Vector3(0f, 3f, 0f);
 		Host.Step();
-		Hold("HUDDirectionRight", 1);
+		Hold(Scene.OnHud("HUDDirectionRight"), 1);
 		Assert.Equal(300f * 0.02f * 0.02f / 1.8f, Micy.velocity.x, 4);
 	}
 
@@ -86,26 +69,6 @@ public class ControlTests : Play
 		Host.Step();
 		Assert.Equal(3f, Micy.drag);
 		Assert.Equal(-1f, Micy.velocity.x, 3);
-	}
-
-	/// <summary>
-	/// Puts a finger on the world point, moves it there, and leaves it down; returns the line.
-	/// </summary>
-	static LineRenderer Drag(Vector3 world, int finger = 1)
-	{
-		Scene.Touch(finger, Scene.OnScreen(world), TouchPhase.Began);
-		Host.Step();
-		Scene.Touch(finger, Scene.OnScreen(world), TouchPhase.Moved);
-		Host.Step();
-		GameObject trait = GameObject.FindWithTag("Trait");
-		return trait == null ? null : trait.GetComponent<LineRenderer>();
-	}
-
-	static void Release(Vector3 world, int finger = 1)
-	{
-		Scene.Touch(finger, Scene.OnScreen(world), TouchPhase.Ended);
-		Host.Step();
-		Input.touches = new Touch[0];
 	}
 
 	[Fact]

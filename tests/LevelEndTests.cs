@@ -10,15 +10,6 @@ public class LevelEndTests : Play
 		return exit;
 	}
 
-	static int Counted()
-	{
-		int counted = 0;
-		foreach (ScoreInkIndividual ink in Object.FindObjectsOfType(typeof(ScoreInkIndividual))) {
-			if (ink.renderer.material.mainTexture == ink.CheeseMaterial) counted++;
-		}
-		return counted;
-	}
-
 	[Fact]
 	public void TheExitDrawsTheMouseInUnlocksTheNextLevelAndCountsTheScore()
 	{
@@ -39,12 +30,12 @@ public class LevelEndTests : Play
 		Assert.Null(GameObject.FindWithTag("PauseButton"));
 		Assert.True(Find("HUDPause").animation.IsPlaying("HUDPauseIN"));
 		Assert.Equal(2, Find("HUDExit").GetComponent<tk2dSprite>().spriteId);
-		Assert.Equal(0, Counted());
+		Assert.Equal(0, Scene.InksCounted());
 		Host.Run(0.7f);
-		Assert.Equal(1, Counted());
+		Assert.Equal(1, Scene.InksCounted());
 		Assert.NotNull(Find("Splash(Clone)"));
 		Host.Run(1.4f);
-		Assert.Equal(3, Counted());
+		Assert.Equal(3, Scene.InksCounted());
 		Assert.Equal(4, Object.FindObjectsOfType(typeof(ScoreInkIndividual)).Length);
 	}
 

@@ -118,21 +118,15 @@ public class MoonTests : Play
 		Assert.Null(Find("Player").GetComponent<MicyRollGameplay>());
 		Cheeses.AddCheese();
 		Micy.velocity = Vector3.zero;
-		Scene.Touch(1, Scene.OnScreen(new Vector3(0f, 8.38f, 0f)), TouchPhase.Began);
-		Host.Step();
-		Scene.Touch(1, Scene.OnScreen(new Vector3(0f, 8.38f, 0f)), TouchPhase.Moved);
-		Host.Step();
-		LineRenderer line = GameObject.FindWithTag("Trait").GetComponent<LineRenderer>();
+		LineRenderer line = Drag(new Vector3(0f, 8.38f, 0f));
 		float traitY = line.positions[1].y - line.positions[0].y;
-		Scene.Touch(1, Scene.OnScreen(new Vector3(0f, 8.38f, 0f)), TouchPhase.Ended);
-		Host.Step();
+		Release(new Vector3(0f, 8.38f, 0f));
 		Assert.Equal(2.58f * traitY, Micy.velocity.y, 3);
 		Assert.Equal(0, Cheeses.howManyCheeses());
 
 		Micy.transform.position = new Vector3(0f, 5.38f, 0f);
 		Micy.velocity = Vector3.zero;
-		Scene.Touch(0, Scene.OnHud("HUDDirectionRight"), TouchPhase.Began);
-		Host.Step();
+		Hold(Scene.OnHud("HUDDirectionRight"));
 		Assert.Equal(-10f * 0.02f / 1.8f, Micy.velocity.y, 4);
 		Assert.Equal(600f * 0.02f * 0.02f, Micy.velocity.x, 4);
 		Micy.transform.position = new Vector3(0f, 20f, 0f);

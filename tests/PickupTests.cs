@@ -3,20 +3,11 @@ using Xunit;
 
 public class PickupTests : Play
 {
-	static GameObject Counter()
-	{
-		GameObject counter = new GameObject("Counter2");
-		counter.tag = "Ccounter";
-		counter.AddComponent<TextMesh>();
-		counter.AddComponent<CheeseCompteur>();
-		return counter;
-	}
-
 	[Fact]
 	public void ACheeseCountsOnceThenVanishes()
 	{
 		Level();
-		GameObject second = Counter();
+		GameObject second = Scene.Counter("Counter2");
 		Started();
 		Cheese cheese = Scene.Cheese(Micy.transform.position);
 		Host.Step();

@@ -36,9 +36,9 @@ public abstract class Play
 	protected static CheeseManager Cheeses { get { return Find("Manager").GetComponent<CheeseManager>(); } }
 
 	/// <summary>
-	/// A finger put on the screen point, held for the frames, then lifted.
+	/// A finger put on the screen point and held for the frames.
 	/// </summary>
-	protected static void Press(Vector3 screenPoint, int frames = 1, int finger = 0)
+	protected static void Hold(Vector3 screenPoint, int frames = 1, int finger = 0)
 	{
 		Scene.Touch(finger, screenPoint, TouchPhase.Began);
 		Host.Step();
@@ -46,9 +46,40 @@ public abstract class Play
 			Scene.Touch(finger, screenPoint, TouchPhase.Stationary);
 			Host.Step();
 		}
+	}
+
+	protected static void Lift(Vector3 screenPoint, int finger = 0)
+	{
 		Scene.Touch(finger, screenPoint, TouchPhase.Ended);
 		Host.Step();
 		Input.touches = new Touch[0];
+	}
+
+	/// <summary>
+	/// A finger put on the screen point, held for the frames, then lifted.
+	/// </summary>
+	protected static void Press(Vector3 screenPoint, int frames = 1, int finger = 0)
+	{
+		Hold(screenPoint, frames, finger);
+		Lift(screenPoint, finger);
+	}
+
+	/// <summary>
+	/// Puts a finger on the world point, moves it there, and leaves it down; returns the line.
+	/// </summary>
+	protected static LineRenderer Drag(Vector3 world, int finger = 1)
+	{
+		Scene.Touch(finger, Scene.OnScreen(world), TouchPhase.Began);
+		Host.Step();
+		Scene.Touch(finger, Scene.OnScreen(world), TouchPhase.Moved);
+		Host.Step();
+		GameObject trait = GameObject.FindWithTag("Trait");
+		return trait == null ? null : trait.GetComponent<LineRenderer>();
+	}
+
+	protected static void Release(Vector3 world, int finger = 1)
+	{
+		Lift(Scene.OnScreen(world), finger);
 	}
 
 	/// <summary>
