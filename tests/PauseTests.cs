@@ -50,6 +50,7 @@ public class PauseTests : Play
 		Assert.True(needles.enabled && mover.enabled);
 		Assert.True(Music.isPlaying);
 		Assert.True(Find("HUDPause").animation.IsPlaying("HUDPauseOUT"));
+		Assert.NotNull(Drag(new Vector3(3f, 3f, 0f)));
 	}
 
 	[Fact]

@@ -85,6 +85,7 @@ public class PauseManager : MonoBehaviour {
 		// Any stroke in progress is destroyed so it cannot be launched after a resume.
 		GameObject trait = GameObject.FindWithTag( "Trait" );
 		if( trait != null ) {
+			im.setFreeTrait();
 			Destroy( trait );
 		}
 		if( !isLevelMoon ) {
