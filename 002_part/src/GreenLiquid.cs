@@ -11,7 +11,7 @@ public class GreenLiquid : MonoBehaviour
         if (collisionInfo.gameObject.tag == "Player")
         {
             // SendMessage fails if no component on the player has GlueGlueMicy.
-            collisionInfo.gameObject.SendMessage("GlueGlueMicy");
+            collisionInfo.gameObject.SendMessage("GlueGlueMicy", false);
         }
 
         if (NoGravity)
@@ -26,7 +26,7 @@ public class GreenLiquid : MonoBehaviour
     {
         if (collisionInfo.gameObject.tag == "Player")
         {
-            collisionInfo.gameObject.SendMessage("UnglueMicy");
+            collisionInfo.gameObject.SendMessage("UnglueMicy", false);
         }
 
         if (NoGravity)

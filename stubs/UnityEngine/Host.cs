@@ -135,8 +135,9 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Calls a method by its name, public or private; optional parameters take their defaults.
-		/// Returns what it returned, or null where the component has no such method.
+		/// Calls a method by its name, public or private, as Unity's messages do: with the values
+		/// sent, or with none where it takes none; a method that takes more gets no call, even where
+		/// its parameters are optional. Returns what it returned, or null where none was called.
 		/// </summary>
 		internal static object Call(object target, string method, params object[] args)
 		{
@@ -145,14 +146,11 @@ namespace UnityEngine
 			MethodInfo m;
 			if (!methods.TryGetValue(key, out m)) {
 				m = Array.Find(type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic),
-					x => x.Name == method && x.GetParameters().Length >= args.Length
-						&& Array.FindAll(x.GetParameters(), p => !p.IsOptional).Length <= args.Length);
+					x => x.Name == method && (x.GetParameters().Length == args.Length || x.GetParameters().Length == 0));
 				methods[key] = m;
 			}
 			if (m == null) return null;
-			ParameterInfo[] parameters = m.GetParameters();
-			object[] values = new object[parameters.Length];
-			for (int i = 0; i < values.Length; i++) values[i] = i < args.Length ? args[i] : parameters[i].DefaultValue;
+			object[] values = m.GetParameters().Length == 0 ? null : args;
 			try {
 				return m.Invoke(target, values);
 			} catch (TargetInvocationException e) {
