@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -57,6 +58,19 @@ public class MoonTests : Play
 		Player.transform.position = new Vector3(0f, 0f, 1403f);
 		Host.Run(0.06f);
 		Assert.Equal(1403f + 2 * 0.4f + 1.6f, Player.transform.position.z, 2);
+	}
+
+	[Fact]
+	public void TheCameraShakesAllThroughTheFlight()
+	{
+		ToTheMoon();
+		Host.Run(2f);
+		HashSet<float> xs = new HashSet<float>();
+		for (int i = 0; i < 50; i++) {
+			Host.Step();
+			xs.Add(Camera.main.transform.position.x);
+		}
+		Assert.True(xs.Count > 10);
 	}
 
 	[Fact]

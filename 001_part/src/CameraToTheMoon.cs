@@ -41,9 +41,8 @@ public class CameraToTheMoon : MonoBehaviour {
 		// Shake camera
 		
 		if (allowShakingCamera){
-			// A new random target is picked only after the lerp has landed exactly on the old one;
-			// Lerp clamps at t=1, so each shake step ends right on its target.
-			if(xPos == xRandom){
+			// A new random target is picked once the time of the step toward the old one is over.
+			if(Time.time-xTimeSnap >= xTimeToGoShake){
 				// Each shake step lasts 0.02 to 0.06 seconds and moves toward an offset between
 				// -0.01 and 0.01.
 				xTimeToGoShake = Random.value*0.04f+0.02f;
@@ -51,7 +50,7 @@ public class CameraToTheMoon : MonoBehaviour {
     			xInstant = transform.position.x;
 				xTimeSnap = Time.time;
 			}
-			if(yPos == yRandom){
+			if(Time.time-yTimeSnap >= yTimeToGoShake){
 				yTimeToGoShake = Random.value*0.04f+0.02f;
 				yRandom = Random.value*0.02f-0.01f;
     			yInstant = transform.position.y;
