@@ -91,7 +91,9 @@ public class PauseTests : Play
 		Assert.True(music.isPlaying);
 		Assert.Equal(1, Find("HUDRestart").GetComponent<tk2dSprite>().spriteId);
 		Press(Scene.OnHud("HUDExit"));
-		Host.Run(0.48f);
+		Host.Run(0.18f);
+		AssertOverlay(1f, 0.48f);
+		Host.Run(0.3f);
 		AssertOverlay(1f, 1f);
 		Assert.Equal("Level1-1", Application.loadedLevelName);
 		Assert.Null(Find("Player"));

@@ -71,6 +71,11 @@ public class PickupTests : Play
 		Assert.Equal(Vector3.zero, Micy.velocity);
 		Assert.Equal(Vector3.zero, Micy.angularVelocity);
 		Assert.Equal(40f, Camera.main.transform.position.x, 3);
+		Assert.Equal(-10f, Camera.main.transform.position.z);
+		Cheeses.AddCheese();
+		Assert.NotNull(Drag(new Vector3(43f, 7f, 0f)));
+		Release(Micy.transform.position);
+		Assert.Equal(1, Cheeses.howManyCheeses());
 	}
 
 	[Fact]

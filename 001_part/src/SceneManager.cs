@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class SceneManager : MonoBehaviour {
 
-	Color overlayColor = new Color(0f, 0f, 0f, 0f);
+	Color overlayColor = new Color(1f, 1f, 1f, 0f);
 	Color fadeFrom;
 	Color fadeTo;
 	float fadeStart;
