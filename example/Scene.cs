@@ -45,15 +45,18 @@ public static class Scene
 	}
 
 	/// <summary>
-	/// The objects of every scene: the overlay on the object tagged Manager, and the music.
+	/// The objects of every scene: the overlay on the object tagged Manager, and the music where
+	/// none is kept yet, as only the first scene holds it and it stays across level loads.
 	/// </summary>
 	public static GameObject Manager()
 	{
-		GameObject music = new GameObject("MusicManager");
-		music.AddComponent<AudioSource>();
-		MusicManager musicManager = music.AddComponent<MusicManager>();
-		musicManager.musics = new AudioClip[7];
-		for (int i = 0; i < 7; i++) musicManager.musics[i] = new AudioClip { name = "music" + i };
+		if (GameObject.Find("MusicManager") == null) {
+			GameObject music = new GameObject("MusicManager");
+			music.AddComponent<AudioSource>();
+			MusicManager musicManager = music.AddComponent<MusicManager>();
+			musicManager.musics = new AudioClip[7];
+			for (int i = 0; i < 7; i++) musicManager.musics[i] = new AudioClip { name = "music" + i };
+		}
 		GameObject manager = Tagged("Manager", "Manager");
 		manager.AddComponent<SceneManager>();
 		return manager;

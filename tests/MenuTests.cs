@@ -109,14 +109,14 @@ public class MenuTests : Play
 		ClickOn("Continue");
 		Assert.Equal(4, PlayerPrefs.GetInt("Level1-1gc"));
 		Assert.Equal(7, PlayerPrefs.GetInt("Level2-6gc"));
-		Assert.Equal("music6", Music.audio.clip.name);
-		Assert.True(Music.audio.isPlaying);
 		Host.Run(1f);
 		ClickOn("Continue");
 		Assert.Equal(0.5f, GUI.color.a, 1);
 		Host.Run(1f);
 		Assert.Equal(1f, GUI.color.b);
 		Assert.Equal("Tutorial", Application.loadedLevelName);
+		Assert.Equal("music6", Music.audio.clip.name);
+		Assert.True(Music.audio.isPlaying);
 	}
 
 	[Fact]

@@ -4,6 +4,10 @@ public class MusicManager : MonoBehaviour {
 
 	public AudioClip[] musics;
 
+	void Awake(){
+		DontDestroyOnLoad(gameObject);
+	}
+
 	public void ChangeMusic(int musicNumber){
 		audio.clip = musics[musicNumber];
 		audio.Play();

@@ -94,13 +94,15 @@ namespace UnityEngine
 		public static string loadedLevelName = "";
 
 		/// <summary>
-		/// Unloads the current scene's objects at the end of the frame; the host builds the next
-		/// scene's objects, if it plays on.
+		/// Unloads the current scene's objects at the end of the frame, but those kept by
+		/// DontDestroyOnLoad; the host builds the next scene's objects, if it plays on.
 		/// </summary>
 		public static void LoadLevel(string name)
 		{
 			loadedLevelName = name;
-			foreach (GameObject g in Host.objects) Object.Destroy(g);
+			foreach (GameObject g in Host.objects) {
+				if (!Host.kept.Contains(g)) Object.Destroy(g);
+			}
 		}
 	}
 

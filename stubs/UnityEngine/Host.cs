@@ -21,6 +21,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<Component> components = new List<Component>();
 		internal static readonly List<Object> destroyQueue = new List<Object>();
+		internal static readonly List<Object> kept = new List<Object>();
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		internal static int frame;
@@ -38,11 +39,13 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Empties the scene, clears PlayerPrefs and the input, and sets the time back to 0.
+		/// Empties the scene, kept objects included, clears PlayerPrefs and the input, and sets the
+		/// time back to 0.
 		/// </summary>
 		public static void Reset()
 		{
 			objects.Clear();
+			kept.Clear();
 			components.Clear();
 			destroyQueue.Clear();
 			routines.Clear();

@@ -41,6 +41,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>
+		/// The object stays when a level is loaded.
+		/// </summary>
+		public static void DontDestroyOnLoad(Object target)
+		{
+			Host.kept.Add(target);
+		}
+
+		/// <summary>
 		/// A copy of a GameObject with copies of its components; for a component, the copy of its
 		/// object's component.
 		/// </summary>
