@@ -112,11 +112,13 @@ public class PauseManager : MonoBehaviour {
 		if( timerScript != null ) {
 			timerScript.OnPauseGame();
 		}
-		// Searches again for bodies spawned after Awake; bodies found in both searches get
-		// OnPauseGame twice.
+		// Searches again for bodies spawned after Awake; those found in Awake are paused already,
+		// and a second call would save the motion of a kinematic body.
 		rigidbodyPauseScriptsDYNAMIC = FindObjectsOfType( typeof( RigidbodyPause ))as RigidbodyPause[];
 		foreach( RigidbodyPause rigidbodyPauseScript in rigidbodyPauseScriptsDYNAMIC ) {
-			rigidbodyPauseScript.OnPauseGame();
+			if( System.Array.IndexOf( rigidbodyPauseScripts, rigidbodyPauseScript ) < 0 ) {
+				rigidbodyPauseScript.OnPauseGame();
+			}
 		}
 	}
 

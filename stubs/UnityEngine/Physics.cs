@@ -9,12 +9,23 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity, angularVelocity;
-		public bool isKinematic;
+		bool kinematic;
 		public bool useGravity = true;
 		public float drag;
 		public float angularDrag = 0.05f;
 		public float mass = 1f;
 		internal bool sleeping;
+
+		/// <summary>
+		/// As in the engine, a body loses its motion when it turns kinematic.
+		/// </summary>
+		public bool isKinematic {
+			get { return kinematic; }
+			set {
+				if (value) velocity = angularVelocity = Vector3.zero;
+				kinematic = value;
+			}
+		}
 
 		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
 		{
