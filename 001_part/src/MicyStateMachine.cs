@@ -212,13 +212,13 @@ public class MicyStateMachine : MonoBehaviour
                 break;
             case AnimState.Jump:
                 micySprite.Play(4);
-                // Random.value can be exactly 1, which would give index 10 here and 5 below.
-                int jumpRand = (int)(Random.value * 10);
+                // Random.value can be exactly 1; the modulo wraps it to index 0, here and below.
+                int jumpRand = (int)(Random.value * 10) % 10;
                 GetComponent<AudioSource>().PlayOneShot(SFXJump[jumpRand]);
                 break;
             case AnimState.Collide:
                 micySprite.Play(2);
-                int collideRand = (int)(Random.value * 5);
+                int collideRand = (int)(Random.value * 5) % 5;
                 GetComponent<AudioSource>().PlayOneShot(SFXCollide[collideRand]);
                 break;
             case AnimState.Speed:

@@ -25,8 +25,8 @@ public class W2_Bumper : MonoBehaviour {
 
 
             transform.parent.animation.Play("Bounce");
-			// Random.value can be exactly 1, which gives 5 and is outside the five loaded clips.
-			int i = (int)(Random.value * 5);
+			// Random.value can be exactly 1; the modulo keeps the index within the five loaded clips.
+			int i = (int)(Random.value * 5) % 5;
             audio.PlayOneShot(SFXSound[i]);
             Vector3 shockTrajectoire = transform.forward.normalized;
             // The launch uses only x and y of the bumper's forward, so the player stays in the

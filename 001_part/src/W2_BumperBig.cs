@@ -27,8 +27,8 @@ public class W2_BumperBig : MonoBehaviour {
 
 			transform.parent.animation.Play("BounceBig");
             
-            // Picks one of the five clips; a Random.value of exactly 1 would give index 5.
-            int i = (int) (Random.value * 5);
+            // Picks one of the five clips; a Random.value of exactly 1 wraps to index 0.
+            int i = (int) (Random.value * 5) % 5;
             audio.PlayOneShot(SFXSound[i]);
             Vector3 shockTrajectoire = transform.forward.normalized;
             // The z part is dropped so the launch stays in the x y plane, with a length below one
