@@ -29,8 +29,7 @@ public class Wind : MonoBehaviour
         else if (other.GetComponent<Rigidbody>())
         {
             {
-                // Gravity is never restored for non-player bodies, since OnTriggerExit handles
-                // only the player.
+                // OnTriggerExit gives gravity back, to these bodies as to the player.
                 if (NoGravity)
                     other.GetComponent<Rigidbody>().useGravity = false;
 
@@ -52,7 +51,7 @@ public class Wind : MonoBehaviour
 
     public void OnTriggerExit(Collider other)
     {
-        if (other.tag == "Player")
+        if (other.tag == "Player" || other.GetComponent<Rigidbody>())
         {
             if (NoGravity)
                 other.GetComponent<Rigidbody>().useGravity = true;
