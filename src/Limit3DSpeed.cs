@@ -17,15 +17,15 @@ public class Limit3DSpeed : MonoBehaviour {
     {
 
         Vector3 velocity = rigidbody.velocity;
-        float x = velocity.magnitude;
+        float speed = velocity.magnitude;
 
         
         // Kinematic bodies are skipped because their velocity is not driven by physics.
-        if ((x > maxVelocity) && (rigidbody.isKinematic == false))
+        if ((speed > maxVelocity) && (rigidbody.isKinematic == false))
         {
 
             // Rescales to the cap, for example 20 with a cap of 15 is multiplied by 0.75.
-            velocity *= maxVelocity / x;
+            velocity *= maxVelocity / speed;
 
             rigidbody.velocity = velocity;
         }
