@@ -12,8 +12,8 @@ public class BoulderGenerator : MonoBehaviour
     public int Force2;
     public float InitPosXRange = 32;
     public float InitPosXOffset;
-    private float rd;
-    private float rd2;
+    private float randomPosX;
+    private float randomForce;
     public GameObject[] boulderInstances;
 
     /// <summary>
@@ -28,14 +28,14 @@ public class BoulderGenerator : MonoBehaviour
             {
                 // X is spread from InitPosXOffset to InitPosXOffset + InitPosXRange, e.g. offset
                 // -16 and range 32 give -16 to 16.
-                rd = Random.value * InitPosXRange + InitPosXOffset;
+                randomPosX = Random.value * InitPosXRange + InitPosXOffset;
                 // Impulse is Force2 to Force1 + Force2 upward; a negative total pushes the boulder
                 // down instead.
-                rd2 = Random.value * Force1 + Force2;
+                randomForce = Random.value * Force1 + Force2;
                 boulderInstances[i] =
-                    Instantiate(prefab, new Vector3(rd, (float)InsPosY, 0f),
+                    Instantiate(prefab, new Vector3(randomPosX, InsPosY, 0f),
                         Quaternion.identity) as GameObject;
-                boulderInstances[i].GetComponent<Rigidbody>().AddForce(new Vector3(0f, rd2, 0f), ForceMode.Impulse);
+                boulderInstances[i].GetComponent<Rigidbody>().AddForce(new Vector3(0f, randomForce, 0f), ForceMode.Impulse);
             }
             else if (boulderInstances[i].transform.position.y < altitudeKill)
             {
