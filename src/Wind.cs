@@ -28,15 +28,13 @@ public class Wind : MonoBehaviour
         }
         else if (other.GetComponent<Rigidbody>())
         {
-            {
-                // OnTriggerExit gives gravity back, to these bodies as to the player.
-                if (NoGravity)
-                    other.GetComponent<Rigidbody>().useGravity = false;
+            // OnTriggerExit gives gravity back, to these bodies as to the player.
+            if (NoGravity)
+                other.GetComponent<Rigidbody>().useGravity = false;
 
-                other.GetComponent<Rigidbody>()
-                    .AddForce(WindSpeedOtherThanPlayer * transform.up * coeffDirection * Time.deltaTime * 50f,
-                        ForceMode.Force);
-            }
+            other.GetComponent<Rigidbody>()
+                .AddForce(WindSpeedOtherThanPlayer * transform.up * coeffDirection * Time.deltaTime * 50f,
+                    ForceMode.Force);
         }
     }
 
